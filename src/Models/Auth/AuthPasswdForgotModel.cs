@@ -1,0 +1,6 @@
+namespace Server.Account.SDK.Models.Auth;
+
+public class AuthPasswdForgotModel
+{
+    public string Email { get; set; } = "";
+}

@@ -1,0 +1,6 @@
+namespace Server.Account.SDK.Models.Auth;
+
+public class OtpTokenResponse
+{
+    public string Token { get; set; } = "";
+}

@@ -1,0 +1,3 @@
+namespace Server.Account.SDK.Models.Auth;
+
+public class PhoneAuthTokenResponse : AuthTokenResponse;

@@ -1,0 +1,6 @@
+namespace Server.Account.SDK.Models.Auth;
+
+public class SendOtpRequest
+{
+    public string Email { get; set; } = "";
+}

@@ -1,0 +1,6 @@
+namespace Server.Account.SDK.Models.Auth;
+
+public class TokenData
+{
+    public long UserId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Server.Account.SDK.Models.Company;
+
+public class CompanyRequest
+{
+    public long Id { get; set; }
+}

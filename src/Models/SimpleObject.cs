@@ -1,0 +1,6 @@
+namespace Server.Account.SDK.Models;
+
+public class SimpleObject<T>
+{
+    public T Value { get; set; } = default!;
+}
