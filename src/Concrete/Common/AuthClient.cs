@@ -40,13 +40,13 @@ public class AuthClient : IAuthService, IDisposable
     }
 
     /// <summary>
-    /// The stamp is appended to the path without encoding, so characters like '/' or '?' in it
-    /// change the route.
+    /// The stamp is escaped before it is appended to the path, so characters like '/' or '?' in it
+    /// stay part of the stamp.
     /// </summary>
     public Task<bool> EmailRegistrationConfirm(string securityStamp)
     {
         return _commonHttpClient.RequestAsync<bool, Models.FailResponses.RegisterFail>(
-            "/Auth/register/byEmail/" + securityStamp,
+            "/Auth/register/byEmail/" + Uri.EscapeDataString(securityStamp),
             null,
             HttpMethod.Put
         );
