@@ -5,6 +5,7 @@ namespace Server.Account.SDK.Concrete.Inner;
 using Server.Account.SDK.Abstract.Inner;
 using Server.Account.SDK.Models;
 using Server.Account.SDK.Models.Auth;
+using Server.Account.SDK.Models.FailResponses;
 using Server.Lib.ApiInteraction.Abstract;
 using Server.Lib.ApiInteraction.Concrete;
 using System.Threading.Tasks;
@@ -26,14 +27,14 @@ public class AuthClient : IAuthService, IDisposable
 
     public Task<AuthTokenCheckModel> TokenCheck(string token)
     {
-        return _commonHttpClient.RequestAsync<AuthTokenCheckModel, Models.FailResponses.AuthFail>(
+        return _commonHttpClient.RequestAsync<AuthTokenCheckModel, AuthFail>(
             "/inner/auth/TokenCheck",
             new { Token = token });
     }
 
     public Task<SimpleObject<long>> ManualRegister(ManualRegisterRequest model)
     {
-        return _commonHttpClient.RequestAsync<SimpleObject<long>, Models.FailResponses.UserFail>(
+        return _commonHttpClient.RequestAsync<SimpleObject<long>, UserFail>(
             "/inner/auth/ManualRegister",
             model,
             HttpMethod.Post);
@@ -41,7 +42,7 @@ public class AuthClient : IAuthService, IDisposable
 
     public Task<AuthTokenResponse> SignInByProvider(SignInByProviderRequest request)
     {
-        return _commonHttpClient.RequestAsync<AuthTokenResponse, Models.FailResponses.AuthFail>(
+        return _commonHttpClient.RequestAsync<AuthTokenResponse, AuthFail>(
             "/inner/auth/SignInByProvider",
             request,
             HttpMethod.Post);

@@ -4,6 +4,7 @@ namespace Server.Account.SDK.Concrete.Manager;
 
 using Server.Account.SDK.Abstract.Manager;
 using Server.Account.SDK.Models.Auth;
+using Server.Account.SDK.Models.FailResponses;
 using Server.Account.SDK.Models.Company;
 using Server.Lib.ApiInteraction.Abstract;
 using Server.Lib.ApiInteraction.Concrete;
@@ -30,61 +31,42 @@ public class AccountClient : IAuthService, ICompanyService, IDisposable
 
     public Task<bool?> InviteUser(InviteUserRequestModel model)
     {
-        return _commonHttpClient.RequestAsync<bool?, Models.FailResponses.InviteFail>(
-            "/manager/invite",
-            model,
-            HttpMethod.Post);
+        return _commonHttpClient.RequestAsync<bool?, InviteFail>("/manager/invite", model, HttpMethod.Post);
     }
 
     public Task<bool?> InviteAdminUser(InviteAdminUserRequestModel model)
     {
-        return _commonHttpClient.RequestAsync<bool?, Models.FailResponses.InviteFail>(
-            "/manager/invite/admin",
-            model,
-            HttpMethod.Post);
+        return _commonHttpClient.RequestAsync<bool?, InviteFail>("/manager/invite/admin", model, HttpMethod.Post);
     }
 
     public Task<bool?> ConfirmInvite(ConfirmInviteRequestModel model)
     {
-        return _commonHttpClient.RequestAsync<bool?, Models.FailResponses.InviteFail>(
-            "/manager/invite/confirm",
-            model,
-            HttpMethod.Put);
+        return _commonHttpClient.RequestAsync<bool?, InviteFail>("/manager/invite/confirm", model, HttpMethod.Put);
     }
 
     public Task<List<CompanyResponse>> GetCompanies(TokenData tokenData)
     {
-        return _commonHttpClient.RequestAsync<List<CompanyResponse>, Models.FailResponses.CompanyFail>(
-            "/manager/companies",
-            tokenData);
+        return _commonHttpClient.RequestAsync<List<CompanyResponse>, CompanyFail>("/manager/companies", tokenData);
     }
 
     public Task<CompanyResponse> GetCompaniesById(CompanyRequest model)
     {
-        return _commonHttpClient.RequestAsync<CompanyResponse, Models.FailResponses.CompanyFail>(
-            "/manager/company",
-            model);
+        return _commonHttpClient.RequestAsync<CompanyResponse, CompanyFail>("/manager/company", model);
     }
 
     public Task<bool?> DeleteCompany(CompanyRequest model)
     {
-        return _commonHttpClient.RequestAsync<bool?, Models.FailResponses.CompanyFail>(
-            "/manager/company",
-            model,
-            HttpMethod.Delete);
+        return _commonHttpClient.RequestAsync<bool?, CompanyFail>("/manager/company", model, HttpMethod.Delete);
     }
 
     public Task<CompanyResponse> CreateCompany(CreateCompanyRequest model)
     {
-        return _commonHttpClient.RequestAsync<CompanyResponse, Models.FailResponses.CompanyFail>(
-            "/manager/company",
-            model,
-            HttpMethod.Post);
+        return _commonHttpClient.RequestAsync<CompanyResponse, CompanyFail>("/manager/company", model, HttpMethod.Post);
     }
 
     public Task<CompanyResponse> PatchCompany(PatchCompanyRequest model)
     {
-        return _commonHttpClient.RequestAsync<CompanyResponse, Models.FailResponses.CompanyFail>(
+        return _commonHttpClient.RequestAsync<CompanyResponse, CompanyFail>(
             "/manager/company",
             model,
             HttpMethod.Patch);

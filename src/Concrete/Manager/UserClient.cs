@@ -4,6 +4,7 @@ namespace Server.Account.SDK.Concrete.Manager;
 
 using Server.Account.SDK.Abstract.Manager;
 using Server.Account.SDK.Enums;
+using Server.Account.SDK.Models.FailResponses;
 using Server.Account.SDK.Models.User;
 using Server.Lib.ApiInteraction.Abstract;
 using Server.Lib.ApiInteraction.Concrete;
@@ -26,14 +27,14 @@ public class UserClient : IUserService, IDisposable
 
     public Task<UserProfileModel> GetProfile(long id, long companyId)
     {
-        return _commonHttpClient.RequestAsync<UserProfileModel, Models.FailResponses.UserFail>(
+        return _commonHttpClient.RequestAsync<UserProfileModel, UserFail>(
             "/manager/user",
             new { Id = id, CompanyId = companyId });
     }
 
     public Task<bool> DeleteProfile(long id, long companyId)
     {
-        return _commonHttpClient.RequestAsync<bool, Models.FailResponses.UserFail>(
+        return _commonHttpClient.RequestAsync<bool, UserFail>(
             "/manager/user",
             new { Id = id, CompanyId = companyId },
             HttpMethod.Delete);
@@ -42,25 +43,19 @@ public class UserClient : IUserService, IDisposable
     public Task<UserProfilesPagingModel> GetProfiles(long companyId, int pageSize = 10, int page = 1,
         string orderBy = "Id", Order order = Order.Desc)
     {
-        return _commonHttpClient.RequestAsync<UserProfilesPagingModel, Models.FailResponses.UserFail>(
+        return _commonHttpClient.RequestAsync<UserProfilesPagingModel, UserFail>(
             "/manager/users",
             new { CompanyId = companyId, PageSize = pageSize, Page = page, OrderBy = orderBy, Order = order });
     }
 
     public Task<UserProfileModel> SetProfile(UserProfileUpdateModel model)
     {
-        return _commonHttpClient.RequestAsync<UserProfileModel, Models.FailResponses.UserFail>(
-            "/manager/user",
-            model,
-            HttpMethod.Patch);
+        return _commonHttpClient.RequestAsync<UserProfileModel, UserFail>("/manager/user", model, HttpMethod.Patch);
     }
 
     public Task<UserProfileModel> AddProfile(UserProfileAddModel model)
     {
-        return _commonHttpClient.RequestAsync<UserProfileModel, Models.FailResponses.UserFail>(
-            "/manager/user",
-            model,
-            HttpMethod.Post);
+        return _commonHttpClient.RequestAsync<UserProfileModel, UserFail>("/manager/user", model, HttpMethod.Post);
     }
 
     public void Dispose()
