@@ -67,12 +67,11 @@ public class AuthClient : IAuthService, IDisposable
     /// </summary>
     public Task<PhoneAuthRegistrationByPhoneResultResponse> RegisterByPhone(AuthRegistrationByPhoneModel model)
     {
-        var response = _commonHttpClient.RequestAsync<PhoneAuthRegistrationByPhoneResultResponse, PhoneAuthRegistrationByPhoneResultResponse?>(
+        return _commonHttpClient.RequestAsync<PhoneAuthRegistrationByPhoneResultResponse, PhoneAuthRegistrationByPhoneResultResponse?>(
             "/Auth/register/byPhone",
             model,
             HttpMethod.Post
         );
-        return response;
     }
 
     /// <summary>
@@ -81,26 +80,20 @@ public class AuthClient : IAuthService, IDisposable
     /// </summary>
     public async Task<AuthRegistrationByEmailResultModel> RegisterByEmail(AuthRegistrationByEmailModel model)
     {
-        var response = await _commonHttpClient.RequestAsync<AuthRegistrationByEmailResultModel, Models.FailResponses.AuthFail>(
+        return await _commonHttpClient.RequestAsync<AuthRegistrationByEmailResultModel, Models.FailResponses.AuthFail>(
             "/Auth/register/byEmail",
             model,
             HttpMethod.Post
         );
-        
-        
-        return response;
     }
 
     public async Task<AuthTokenResponse> LoginByEmail(AuthLoginByEmailModel model)
     {
-        var response = await _commonHttpClient.RequestAsync<AuthTokenResponse, Models.FailResponses.AuthFail>(
+        return await _commonHttpClient.RequestAsync<AuthTokenResponse, Models.FailResponses.AuthFail>(
             "/Auth/login/byEmail",
             model,
             HttpMethod.Post
         );
-        
-
-        return response;
     }
 
     public Task<bool?> PasswdForgot(AuthPasswdForgotModel model)
@@ -117,13 +110,11 @@ public class AuthClient : IAuthService, IDisposable
     /// </summary>
     public Task<AuthEmailConfirmationResultModel> EmailConfirmationSend(AuthEmailConfirmationSendModel model)
     {
-        var response = _commonHttpClient.RequestAsync<AuthEmailConfirmationResultModel, AuthEmailConfirmationResultModel>(
+        return _commonHttpClient.RequestAsync<AuthEmailConfirmationResultModel, AuthEmailConfirmationResultModel>(
             "/Auth/sendEmailConfirmation",
             model,
             HttpMethod.Put
         );
-
-        return response;
     }
 
     /// <summary>

@@ -28,13 +28,11 @@ public class MeClient : IMeService, IDisposable
     /// </summary>
     public async Task<MeProfileModel> SetProfile(MeProfileUpdateModel model)
     {
-        var response = await _commonHttpClient.RequestAsync<MeProfileModel, Models.FailResponses.MeFail>(
+        return await _commonHttpClient.RequestAsync<MeProfileModel, Models.FailResponses.MeFail>(
             "/Me",
             model,
             HttpMethod.Patch
         );
-
-        return response;
     }
 
     /// <summary>
@@ -43,13 +41,11 @@ public class MeClient : IMeService, IDisposable
     /// </summary>
     public async Task<MeProfileModel> GetProfile(int companyId, long userId)
     {
-        var response = await _commonHttpClient.RequestAsync<MeProfileModel, Models.FailResponses.MeFail>(
+        return await _commonHttpClient.RequestAsync<MeProfileModel, Models.FailResponses.MeFail>(
             "/Me",
             new { CompanyId = companyId, UserId = userId },
             HttpMethod.Get
         );
-
-        return response;
     }
 
     /// <summary>
@@ -57,13 +53,11 @@ public class MeClient : IMeService, IDisposable
     /// </summary>
     public async Task<bool?> SetPassword(MePasswdModel model)
     {
-        var response = await _commonHttpClient.RequestAsync<bool?, Models.FailResponses.MeFail>(
+        return await _commonHttpClient.RequestAsync<bool?, Models.FailResponses.MeFail>(
             "/Me/Passwd",
             model,
             HttpMethod.Patch
         );
-
-        return response;
     }
 
     /// <summary>
