@@ -10,7 +10,7 @@ using Server.Lib.ApiInteraction.Concrete;
 using InnerAuthClient = Server.Account.SDK.Concrete.Inner.AuthClient;
 using InnerUserClient = Server.Account.SDK.Concrete.Inner.UserClient;
 
-public class JobTests(WebApplicationFactory<Program> factory) : IClassFixture<WebApplicationFactory<Program>>
+public class ClientTests(WebApplicationFactory<Program> factory) : IClassFixture<WebApplicationFactory<Program>>
 {
     private readonly RequestContainer _headers = new();
     private readonly AuthClient _auth = new(factory.CreateClient(), new RequestContainer());
